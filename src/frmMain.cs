@@ -86,16 +86,20 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
             num = msBitmap.Read(byRead, 0, 13);
             if (byRead[0] != 'G' || byRead[1] != 'I' || byRead[2] != 'F')
                 return null;
+            byRead[4] = (byte)'9';      //GIF89a, for the Graphic Control Extension
             msResult.Write(byRead, 0, 13);
 
             int colors = 0;
             if ((byRead[10] & 0x80) > 0)
                 colors = (1 << ((byRead[10] & 0x07) + 1));
 
+            bool bBackgroundFound = false;
             while (colors != 0) {
                 msBitmap.Read(byRead, 0, 3);
-                if ((byRead[0] == r) && (byRead[1] == g) && (byRead[2] == b))
+                if (!bBackgroundFound && (byRead[0] == r) && (byRead[1] == g) && (byRead[2] == b)) {
                     backgroundIndex = (byte)(256 - colors);
+                    bBackgroundFound = true;
+                }
                 msResult.Write(byRead, 0, 3);
                 colors--;
             }
@@ -104,6 +108,10 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
 
             for (; ; ) {
                 msBitmap.Read(byRead, 0, 1);
+                if (byRead[0] == 0x2c && !bGraphicControlExtension) {
+                    //No Graphic Control Extension came before the image descriptor (libgdiplus writes none): add one.
+                    msResult.Write(new byte[] { 0x21, 0xf9, 4, 0x01, 0, 0, backgroundIndex, 0 }, 0, 8);
+                }
                 msResult.Write(byRead, 0, 1);
 
                 if (byRead[0] == 0x21) {
@@ -187,7 +195,8 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
                 Bitmap img = null;
                 if (TargetType == ImageFormat.Gif) {
                     Bitmap cloned = CloneTo32bppArgb(bmpInput);
-                    Bitmap cloned2 = FilterBitmap(cloned, pickedColor, Tolerance);
+                    //At tolerance 0 the picked pixels keep their colour: MakeTransparentGif marks it.
+                    Bitmap cloned2 = Tolerance == 0 ? cloned : FilterBitmap(cloned, pickedColor, Tolerance);
                     Bitmap cloned3 = ConvertToGif(cloned2);
                     img = MakeTransparentGif(cloned3, pickedColor);
                 }

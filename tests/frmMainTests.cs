@@ -64,8 +64,9 @@ namespace TransparentGifConvertor.Tests {
             Bitmap result = new Bitmap(new MemoryStream(bytes));
             Assert.Equal(format.Guid, result.RawFormat.Guid);
 
-            Bitmap picture = MakePicture();
-            Color picked = Columns[pickedColumn];
+            //The form's input: for Gif, the picture as the GIF encoder keeps it.
+            Bitmap picture = (Bitmap)Field("bmpInput").GetValue(form);
+            Color picked = picture.GetPixel(pickedColumn, 0);
             for (int y = 0; y < 4; y++) {
                 for (int x = 0; x < 4; x++) {
                     Color c = picture.GetPixel(x, y);
@@ -110,6 +111,20 @@ namespace TransparentGifConvertor.Tests {
                 PressLeft(Find<PictureZoomView>(form, "pzvInput"), 1, 0);
                 SetTolerance(form, 10);
                 AssertResult(form, ImageFormat.Png, 1, 10);
+            }
+        }
+
+        [Fact]
+        public void GifResultMakesPickedColorTransparent() {
+            using (frmMain form = OpenWith(MakePicture())) {
+                Find<RadioButton>(form, "rbGif").Checked = true;
+                foreach (int tolerance in new[] { 0, 10 }) {
+                    if (tolerance > 0) SetTolerance(form, tolerance);
+                    foreach (int column in new[] { 0, 1 }) {
+                        PressLeft(Find<PictureZoomView>(form, "pzvInput"), column, 0);
+                        AssertResult(form, ImageFormat.Gif, column, tolerance);
+                    }
+                }
             }
         }
 
