@@ -92,12 +92,13 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
             int colors = 0;
             if ((byRead[10] & 0x80) > 0)
                 colors = (1 << ((byRead[10] & 0x07) + 1));
+            int paletteSize = colors;
 
             bool bBackgroundFound = false;
             while (colors != 0) {
                 msBitmap.Read(byRead, 0, 3);
                 if (!bBackgroundFound && (byRead[0] == r) && (byRead[1] == g) && (byRead[2] == b)) {
-                    backgroundIndex = (byte)(256 - colors);
+                    backgroundIndex = (byte)(paletteSize - colors);
                     bBackgroundFound = true;
                 }
                 msResult.Write(byRead, 0, 3);
@@ -151,6 +152,7 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
 
             msBitmap.Close();
             msResult.Flush();
+            msResult.Seek(0L, SeekOrigin.Begin);
 
             return new Bitmap(msResult);
         }

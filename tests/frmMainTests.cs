@@ -125,6 +125,8 @@ namespace TransparentGifConvertor.Tests {
                         AssertResult(form, ImageFormat.Gif, column, tolerance);
                     }
                 }
+                //A 32bpp picture of four colours gets a four-entry palette: black is entry 0.
+                Assert.Equal(0, form.MakeTransparentGif(MakePicture(), Color.Black).GetPixel(0, 0).A);
             }
         }
 
