@@ -247,6 +247,7 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
                 TimeStamp = Interlocked.Increment(ref LastTimeStamp)
             };
             Thread t = new Thread(PostponeCallingThread);
+            t.IsBackground = true;      //Closing the window ends the program without waiting for a postponed update.
             t.Start(details);
         }
 
