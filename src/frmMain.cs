@@ -36,7 +36,7 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
         }
 
         private static Bitmap FilterBitmap(Bitmap bmp, Color pickedColor, int Tolerance) {
-            if (Tolerance == 0) return Filter2Bitmap(bmp, pickedColor);
+            if (Tolerance == 0) return FilterBitmapExact(bmp, pickedColor);
 
             Bitmap edited = new Bitmap(bmp);
             //Use Lockbit, since GetPixel is insanely slow. compute the stride of the image and overwrite it.
@@ -61,7 +61,7 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
             return edited;
         }
 
-        private static Bitmap Filter2Bitmap(Bitmap bmp, Color pickedColor) {
+        private static Bitmap FilterBitmapExact(Bitmap bmp, Color pickedColor) {
             Bitmap edited = new Bitmap(bmp);
             edited.MakeTransparent(pickedColor);
             return edited;
