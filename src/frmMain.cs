@@ -198,9 +198,9 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
                 if (TargetType == ImageFormat.Gif) {
                     Bitmap cloned = CloneTo32bppArgb(bmpInput);
                     //At tolerance 0 the picked pixels keep their colour: MakeTransparentGif marks it.
-                    Bitmap cloned2 = Tolerance == 0 ? cloned : FilterBitmap(cloned, pickedColor, Tolerance);
-                    Bitmap cloned3 = ConvertToGif(cloned2);
-                    img = MakeTransparentGif(cloned3, pickedColor);
+                    Bitmap filtered = Tolerance == 0 ? cloned : FilterBitmap(cloned, pickedColor, Tolerance);
+                    Bitmap gif = ConvertToGif(filtered);
+                    img = MakeTransparentGif(gif, pickedColor);
                 }
                 else {
                     img = FilterBitmap(bmpInput, pickedColor, Tolerance);
@@ -293,8 +293,8 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
                     pickedPoint = Point.Empty;
                     UpdateOnInputChange();
 
-                    string Ext = dlgOpen.FileName.ToLowerInvariant().TrimEnd();
-                    if (Ext.EndsWith(".gif")) {
+                    string fileName = dlgOpen.FileName.ToLowerInvariant().TrimEnd();
+                    if (fileName.EndsWith(".gif")) {
                         rbGif.Checked = true;
                     }
                     else {
