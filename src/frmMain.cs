@@ -45,7 +45,7 @@ namespace _2008_10_01_Transparent_Gif_Convertor {
             int trans = pickedColor.ToArgb();
 
             //Bitmap bmp should have ARGB pixel format. Otherwise use .ConvertToGif
-            System.Drawing.Imaging.BitmapData sourceData = edited.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            BitmapData sourceData = edited.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
 
             for (int y = 0; y < height; y++) {
                 for (int x = 0; x < width; x++) {
